@@ -1,0 +1,33 @@
+using System.Collections;
+using System;
+using UnityEngine;
+
+[Serializable]
+public class RotateBox : MonoBehaviour
+{
+    public float Speed = 2f; // Кароткость поворота
+    public float Wait = 2.0f;
+    float Rot;
+    public virtual void Start()
+    {
+        StartCoroutine(AddRotation());
+    }
+    public virtual void Update()
+    {
+        float z = Mathf.LerpAngle(transform.eulerAngles.z, Rot, Time.deltaTime * Speed);
+        Vector3 angle = transform.eulerAngles;
+        angle.z = z;
+        transform.eulerAngles = angle;
+    }
+    public virtual IEnumerator AddRotation()
+    {
+        yield return new WaitForSeconds(Wait);
+        ChangeRot();
+    }
+
+    public virtual void ChangeRot()
+    {
+        Rot += 90;
+        StartCoroutine(AddRotation());
+    }
+}
