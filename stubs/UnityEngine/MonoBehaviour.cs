@@ -29,13 +29,14 @@ namespace UnityEngine {
         public static void PlayFrame(float deltaTime) {
             Time.deltaTime = deltaTime;
             IEnumerator[] waiting = Routines.ToArray();
-            foreach (MonoBehaviour behaviour in Behaviours.ToArray())
+            MonoBehaviour[] behaviours = Behaviours.ToArray();
+            foreach (MonoBehaviour behaviour in behaviours)
                 if (!behaviour.Started) {
                     behaviour.Started = true;
                     if (behaviour.Call("Start") is IEnumerator routine)
                         behaviour.StartCoroutine(routine);
                 }
-            foreach (MonoBehaviour behaviour in Behaviours.ToArray())
+            foreach (MonoBehaviour behaviour in behaviours)
                 behaviour.Call("Update");
             foreach (IEnumerator routine in waiting) {
                 if (routine.Current is WaitForSeconds wait && (wait.Left -= deltaTime) > 0)
