@@ -32,9 +32,8 @@ public class PivotBox : MonoBehaviour {
 	public virtual void Update () {
 		// Eases toward Rot each frame; LerpAngle takes the short way, so Rot growing past 360
 		// still lands on the matching angle.
-		float z = Mathf.LerpAngle (transform.eulerAngles.z, Rot, Time.deltaTime * Speed);
         Vector3 angle = transform.eulerAngles;
-        angle.z = z;
+		angle.z = Mathf.LerpAngle (angle.z, Rot, Time.deltaTime * Speed);
         transform.eulerAngles = angle;
 	}
 
@@ -52,9 +51,8 @@ public class PivotBox : MonoBehaviour {
         else
             GetReload = false;
         // Snaps to the target angle so eased error does not build up across turns.
-        float z = Rot;
         Vector3 angle = transform.eulerAngles;
-        angle.z = z;
+        angle.z = Rot;
         transform.eulerAngles = angle;
         if (!Down)
             if (Loop < LoopNumber) {

@@ -14,9 +14,8 @@ public class RotateBox : MonoBehaviour
     }
     public virtual void Update()
     {
-        float z = Mathf.LerpAngle(transform.eulerAngles.z, Rot, Time.deltaTime * Speed);
         Vector3 angle = transform.eulerAngles;
-        angle.z = z;
+        angle.z = Mathf.LerpAngle(angle.z, Rot, Time.deltaTime * Speed);
         transform.eulerAngles = angle;
     }
     public virtual IEnumerator AddRotation()

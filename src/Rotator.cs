@@ -21,9 +21,8 @@ public class Rotator : MonoBehaviour
     // Update is called once per frame
     public virtual void Update()
     {
-        float z = transform.eulerAngles.z + Speed * Time.deltaTime;
         Vector3 angle = transform.eulerAngles;
-        angle.z = z;
+        angle.z += Speed * Time.deltaTime;
         transform.eulerAngles = angle;
     }
 }

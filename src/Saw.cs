@@ -34,9 +34,8 @@ public class Saw : MonoBehaviour {
 	
 	public virtual void Update () {
         if (Rotate) {
-            float z = transform.eulerAngles.z + 400 * Time.deltaTime;
             Vector3 angle = transform.eulerAngles;
-            angle.z = z;
+            angle.z += 400 * Time.deltaTime;
             transform.eulerAngles = angle;
         }
     }
